@@ -137,6 +137,8 @@ namespace MobileAdminComponentTest
         public List<WindowsServicesClass> CreateListOfServices()
         {
             List<WindowsServicesClass> windowsServicesClassList = new List<WindowsServicesClass>();
+            // Each scan starts with no recorded errors.
+            serviceErrorList.Clear();
             GetServices();
             int serviceID = 0;
             progBarLoadService.Minimum = 0;
@@ -197,9 +199,18 @@ namespace MobileAdminComponentTest
                             else if (reader.Name == "add" && reader.HasAttributes && reader.GetAttribute("key") == "DatabasePath")
                             {
                                 emsMobileDatabasePath = reader.GetAttribute("value");
-                                // OpenLocalDBConnection throws on an empty or missing path. That
-                                // exception is not caught inside this loop.
-                                ConnectionManager = OpenLocalDBConnection(emsMobileDatabasePath);                                    
+                                // OpenLocalDBConnection throws on an empty or missing path. The scan
+                                // goes on, and no manager is left from the service before.
+                                try
+                                {
+                                    ConnectionManager = OpenLocalDBConnection(emsMobileDatabasePath);
+                                }
+                                catch (Exception ex)
+                                {
+                                    ConnectionManager = null;
+                                    logService.Fatal("frmMobileAdminComponentTest", "CreateListOfServices", ex.ToString());
+                                    ServiceSpecificErrorLog(service.ServiceName, 1, ex.Message, serviceID, "CreateListOfServices");
+                                }
                                 CreateObjectForDatabaseDetail(windowsServicesClassList, serviceID, service, emsMobileDatabasePath, reader);
                             }
                             /* Return whether windows service config serviceID matches with database value */
