@@ -166,6 +166,7 @@ namespace MobileAdminComponentTest
                 string emsMobileServiceIdinDatabase = string.Empty;
                 string emsMobileDatabasePath = string.Empty;
                 string emsMobileSignalrPath = string.Empty;
+                ConnectionManager = null;
                 WindowsServicesClass objWindowsServicesClassIsRunning = new WindowsServicesClass();
                
                 // IDs start at 1 and follow enumeration order. They are reassigned on every scan,
@@ -178,11 +179,12 @@ namespace MobileAdminComponentTest
                 if (System.IO.File.Exists(emsMobileConfigPath))
                 {
                     // Using XmlReader to Read configuration File
-                    XmlReader reader = XmlReader.Create(emsMobileConfigPath);
+                    using (XmlReader reader = XmlReader.Create(emsMobileConfigPath))
                     // Keys are handled in document order, and later keys depend on earlier ones.
                     // DatabasePath must come before ServiceId, DeviceId and SignalRMessageURL,
                     // because those checks use emsMobileDatabasePath and the ConnectionManager it
-                    // opens. If DatabasePath is not yet read, they run with an empty path.
+                    // opens. If DatabasePath is not yet read, they run with an empty path and no
+                    // manager.
                     while (reader.Read())
                     {
                         /* Check whether windows service config file value match with database value*/
@@ -404,10 +406,10 @@ namespace MobileAdminComponentTest
             objSignalRPath.ServiceName = service.ServiceName;
             objSignalRPath.ServiceDetailsToDisplay = "Is SignalR connected/running? ";
             objSignalRPath.ServiceDetailsValue = reader.GetAttribute("value");
+            IsSignalRConnected = string.Empty;
             CreateConnectionForHUB(SignalrPath, service.ServiceName, serviceID);
             // IsSignalRConnected is a form field written by the StateChanged handler, not a return
-            // value. If no state change arrives within the wait, the field keeps its previous
-            // value.
+            // value. If no state change arrives within the wait, the field stays empty.
             objSignalRPath.ServiceDetailsStatus = IsSignalRConnected;
             windowsServicesClassList.Add(objSignalRPath);
         }
@@ -787,6 +789,10 @@ namespace MobileAdminComponentTest
             // Errors with ServiceID 0 are listed for every selection. The scan numbers services
             // from 1, so 0 never collides with a real service.
             IEnumerable<ServiceSpecificErrorClass> errorList = serviceErrorList.Where(a => (a.ServiceID == Convert.ToInt32(serviceID) && a.ServiceSubTaskID == serviceSubTaskID) || a.ServiceID == 0);
+            if (lblErrorMessage.Visible)
+            {
+                ShowHideOnShowErrorMessage();
+            }
             lblErrorMessage.Text = string.Empty;
             lblErrorDetails.Visible = false;
             lblErrorMessage.Visible = false;
@@ -1200,7 +1206,7 @@ namespace MobileAdminComponentTest
                 if (File.Exists(configPath))
                 {
                     // Using XmlReader to Read configuration File
-                    XmlReader reader = XmlReader.Create(configPath);
+                    using (XmlReader reader = XmlReader.Create(configPath))
                     while (reader.Read())
                     {
                         if (reader.NodeType == System.Xml.XmlNodeType.Element)
@@ -1370,8 +1376,9 @@ namespace MobileAdminComponentTest
             try
             {
                 // Only Disconnected and Connected change the stored result. Connecting and
-                // Reconnecting leave it as it was.
-                if (state.NewState == ConnectionState.Disconnected)
+                // Reconnecting leave it as it was, and so does the Disconnected that the Stop
+                // below raises.
+                if (state.NewState == ConnectionState.Disconnected && state.OldState != ConnectionState.Connected)
                 {
                     IsSignalRConnected = "No";
                 }

@@ -38,6 +38,12 @@ namespace MobileAdminComponentTest.Tests
 
                 Assert.Equal("Yes", form.Status("emsChartsSync", SERVICE_DISPLAY_SIGNALR_MESSAGE));
                 Assert.Equal(5, form.Tree().Nodes[0].Nodes["2"].ImageIndex);
+
+                // The first check's connection ends half a minute after it connected, while the
+                // refresh's check is under way; that end is not this check's result.
+                System.Threading.Thread.Sleep(23000);
+                form.Control<Button>("btnRefresh").PerformClick();
+                Assert.Equal("Yes", form.Status("emsChartsSync", SERVICE_DISPLAY_SIGNALR_MESSAGE));
             }
         }
 
