@@ -23,7 +23,7 @@ namespace MobileAdminComponentTest
     public partial class frmDiagnosticTool : Form
     {
         private HubConnection connectionHub;
-        private IHubProxy _hubHub;
+        private IHubProxy _hubProxy;
         ServiceController[] scServices;
         private emsChartsWindows.Framework.Data.Sqlite.IConnectionManager ConnectionManager;
         MobileAdminComponentTest.Log4Net.Singleton logService = MobileAdminComponentTest.Log4Net.Singleton.GetObject(typeof(frmDiagnosticTool));
@@ -87,7 +87,7 @@ namespace MobileAdminComponentTest
             // services are checked.
             windowsServicesList = CreateListOfServices();
 
-            BindListview(windowsServicesList);
+            BindTreeView(windowsServicesList);
 
             if (this.lblErrorMessage.Text.Length > 0)
             {
@@ -151,7 +151,7 @@ namespace MobileAdminComponentTest
                 // Bind the Service name to Tree view
                 TreeNode treenode = new TreeNode();
                 // These placeholder nodes show service names while the slow checks run.
-                // BindListview clears them and rebuilds the tree.
+                // BindTreeView clears them and rebuilds the tree.
                 treeViewServices.ForeColor = Color.FromArgb(238, 238, 238);
                 treeViewServices.ItemHeight = 25;
                 treenode.Text = service.DisplayName.ToString();
@@ -234,11 +234,11 @@ namespace MobileAdminComponentTest
                                 // The return value is the self host URL read from the mobile app
                                 // config, not the service's own value. It is passed on so the port
                                 // row compares the two ports.
-                                string selfHostUrl_EMSWindowsService = CreateObjectForSelfHostURL(windowsServicesClassList, serviceID, service, emsMobileDatabasePath, emsMobileSignalrPath, reader);
+                                string selfHostSignalrURL_Mobile = CreateObjectForSelfHostURL(windowsServicesClassList, serviceID, service, emsMobileDatabasePath, emsMobileSignalrPath, reader);
 
                                 // Both URLs go through ExtractPort, so the port row matches only
                                 // if both URLs share the same 17-character prefix layout.
-                                CreateObjectForPortDetail(windowsServicesClassList, serviceID, service, emsMobileSignalrPath, selfHostUrl_EMSWindowsService);
+                                CreateObjectForPortDetail(windowsServicesClassList, serviceID, service, emsMobileSignalrPath, selfHostSignalrURL_Mobile);
                             }
                         }
                     }
@@ -259,7 +259,7 @@ namespace MobileAdminComponentTest
 
             // windowsServicesList still holds the previous scan at this point. The caller assigns
             // the result and binds again.
-            BindListview(windowsServicesClassList);
+            BindTreeView(windowsServicesClassList);
             progBarLoadService.Visible = false;
             // The bar is reset so that the next refresh counts from zero.
             progBarLoadService.Value = 0;
@@ -359,39 +359,39 @@ namespace MobileAdminComponentTest
         /// </summary>   
         private void CreateObjectForDatabaseDetail(List<WindowsServicesClass> windowsServicesClassList, int serviceID, ServiceController service, string databasePath, XmlReader reader)
         {
-            WindowsServicesClass objDatabasePathExists = new WindowsServicesClass();
+            WindowsServicesClass objDatabaseConnection = new WindowsServicesClass();
             // Two rows are produced: first the file-existence row, then the connection row, which
             // depends on that row's result.
-            WindowsServicesClass objDatabasePath = new WindowsServicesClass();
+            WindowsServicesClass objDatabaseFileExists = new WindowsServicesClass();
 
-            objDatabasePath.ServiceID = serviceID;
-            objDatabasePath.ServiceSubTaskID = 1;
-            objDatabasePath.ServiceTaskName = "DatabaseFileExists";
-            objDatabasePath.ServiceName = service.ServiceName;
-            objDatabasePath.ServiceDetailsToDisplay = "Does the Database File exist on Device?";
-            objDatabasePath.ServiceDetailsValue = reader.GetAttribute("value");
-            objDatabasePath.ServiceDetailsStatus = IsDatabaseFileExists(databasePath, service.ServiceName, serviceID);
+            objDatabaseFileExists.ServiceID = serviceID;
+            objDatabaseFileExists.ServiceSubTaskID = 1;
+            objDatabaseFileExists.ServiceTaskName = "DatabaseFileExists";
+            objDatabaseFileExists.ServiceName = service.ServiceName;
+            objDatabaseFileExists.ServiceDetailsToDisplay = "Does the Database File exist on Device?";
+            objDatabaseFileExists.ServiceDetailsValue = reader.GetAttribute("value");
+            objDatabaseFileExists.ServiceDetailsStatus = IsDatabaseFileExists(databasePath, service.ServiceName, serviceID);
 
-            windowsServicesClassList.Add(objDatabasePath);
+            windowsServicesClassList.Add(objDatabaseFileExists);
 
-            objDatabasePathExists.ServiceID = serviceID;
-            objDatabasePathExists.ServiceSubTaskID = 1;
-            objDatabasePathExists.ServiceTaskName = "DatabasePath";
-            objDatabasePathExists.ServiceName = service.ServiceName;
-            objDatabasePathExists.ServiceDetailsToDisplay = "Is Windows service able to communicate with database?";
-            objDatabasePathExists.ServiceDetailsValue = reader.GetAttribute("value");
-            objDatabasePathExists.ServiceDetailsStatus = WindowsServiceStatus(service.ServiceName, serviceID);
+            objDatabaseConnection.ServiceID = serviceID;
+            objDatabaseConnection.ServiceSubTaskID = 1;
+            objDatabaseConnection.ServiceTaskName = "DatabasePath";
+            objDatabaseConnection.ServiceName = service.ServiceName;
+            objDatabaseConnection.ServiceDetailsToDisplay = "Is Windows service able to communicate with database?";
+            objDatabaseConnection.ServiceDetailsValue = reader.GetAttribute("value");
+            objDatabaseConnection.ServiceDetailsStatus = WindowsServiceStatus(service.ServiceName, serviceID);
             // The query is tried only when the service is running and the database file exists.
             // Otherwise it is reported as "No" without touching the file.
-            if (objDatabasePathExists.ServiceDetailsStatus == "Yes" & objDatabasePath.ServiceDetailsStatus == "Yes")
+            if (objDatabaseConnection.ServiceDetailsStatus == "Yes" & objDatabaseFileExists.ServiceDetailsStatus == "Yes")
             {
-                objDatabasePathExists.ServiceDetailsStatus = CheckDatabaseConnection(databasePath, service.ServiceName, serviceID);
+                objDatabaseConnection.ServiceDetailsStatus = CheckDatabaseConnection(databasePath, service.ServiceName, serviceID);
             }
             else
             {
-                objDatabasePathExists.ServiceDetailsStatus = "No";
+                objDatabaseConnection.ServiceDetailsStatus = "No";
             }
-            windowsServicesClassList.Add(objDatabasePathExists);
+            windowsServicesClassList.Add(objDatabaseConnection);
         }
 
         /// <summary>
@@ -426,7 +426,7 @@ namespace MobileAdminComponentTest
             objWindowsServicesClassIsRunning.ServiceDetailsToDisplay = "Is Windows Service running? ";
             objWindowsServicesClassIsRunning.ServiceDetailsValue = "N/A";
             // The running state is always the first row for each service, so it is the row
-            // BindListview picks to name the tree node.
+            // BindTreeView picks to name the tree node.
             objWindowsServicesClassIsRunning.ServiceDetailsStatus = this.WindowsServiceStatus(service.ServiceName, serviceID);
             windowsServicesClassList.Add(objWindowsServicesClassIsRunning);
         }
@@ -537,10 +537,10 @@ namespace MobileAdminComponentTest
             gvServiceDetails.Columns[4].Width = 250;
         }
         /// <summary>
-        /// To bind listview
+        /// To bind treeview
         /// </summary>
         /// <param name="windowsServicesClassList"></param>
-        public void BindListview(List<WindowsServicesClass> windowsServicesClassList)
+        public void BindTreeView(List<WindowsServicesClass> windowsServicesClassList)
         {
             try
             {
@@ -1137,14 +1137,14 @@ namespace MobileAdminComponentTest
         /// <summary>
         /// Determine whether windows service & mobileApp has matching self host signalr value.
         /// </summary>
-        /// <param name="wSSignalRPort">self host URL in windows service</param>
+        /// <param name="wSSignalRURL">self host URL in windows service</param>
         /// <param name="mobileAppSelfHostURL">Self host URL in mobileApp db</param>
         /// <returns>Yes/No</returns>
-        private string IsSelfHostSignalrURLMatching(string wSSignalRPort, string mobileAppSelfHostURL)
+        private string IsSelfHostSignalrURLMatching(string wSSignalRURL, string mobileAppSelfHostURL)
         {
             // This is an exact, case-sensitive string comparison, so a trailing slash or a
             // different host casing counts as a mismatch.
-            if (wSSignalRPort.Equals(mobileAppSelfHostURL))
+            if (wSSignalRURL.Equals(mobileAppSelfHostURL))
             {
                 return "Yes";
             }
@@ -1154,13 +1154,13 @@ namespace MobileAdminComponentTest
         /// <summary>
         /// Returns the 4 characters after the first 17 of the given self host URL.
         /// </summary>
-        /// <param name="uRL">conatins selfhost path num</param>
+        /// <param name="url">conatins selfhost path num</param>
         /// <returns>port number from URL</returns>
-        private string ExtractPort(string uRL, string serviceName, int serviceID)
+        private string ExtractPort(string url, string serviceName, int serviceID)
         {
             try
             {
-                return uRL.Remove(0, 17).Substring(0, 4);
+                return url.Remove(0, 17).Substring(0, 4);
                 //We calculated 17 character manually though to get 4 consecutive character as portnumber
 
             }
@@ -1193,7 +1193,7 @@ namespace MobileAdminComponentTest
         /// To get Self hosted Signalr URL from the Mobile App config file next to the database.
         /// </summary>
         /// <returns>Self Hosted Signalr URL</returns>
-        private string GetSelfHostSignalrURL(string signalRPort, string dbPath, string serviceName, int serviceID)
+        private string GetSelfHostSignalrURL(string selfHostURL, string dbPath, string serviceName, int serviceID)
         {
             try
             {
@@ -1334,7 +1334,7 @@ namespace MobileAdminComponentTest
 
                 // The proxy name must match the hub name the server registers, or the hub calls
                 // will not resolve.
-                _hubHub = this.connectionHub.CreateHubProxy("NotificationsHub");
+                _hubProxy = this.connectionHub.CreateHubProxy("NotificationsHub");
 
                 // A new handler is attached for every connection. Each connection is a fresh
                 // object, so handlers do not accumulate on a single connection.
@@ -1419,7 +1419,7 @@ namespace MobileAdminComponentTest
                 lblServiceName.Text = string.Empty;
                 // The tree is bound a second time after the field is assigned, so the node icons
                 // use this scan's statuses.
-                BindListview(windowsServicesList);
+                BindTreeView(windowsServicesList);
                 this.gvServiceDetails.DataSource = null;
                 this.gvServiceDetails.Columns.Clear();
                 if (this.lblErrorMessage.Text.Length > 0)
