@@ -211,7 +211,7 @@ namespace MobileAdminComponentTest
                                 {
                                     ConnectionManager = null;
                                     logService.Fatal("frmMobileAdminComponentTest", "CreateListOfServices", ex.ToString());
-                                    ServiceSpecificErrorLog(service.ServiceName, 1, ex.Message, serviceID, "CreateListOfServices");
+                                    ServiceSpecificErrorLog(service.ServiceName, (int)TreeNodeEnum.WindowService, ex.Message, serviceID, "CreateListOfServices");
                                 }
                                 CreateObjectForDatabaseDetail(windowsServicesClassList, serviceID, service, emsMobileDatabasePath, reader);
                             }
@@ -277,7 +277,7 @@ namespace MobileAdminComponentTest
 
             WindowsServicesClass objPortDetails = new WindowsServicesClass();
             objPortDetails.ServiceID = serviceID;
-            objPortDetails.ServiceSubTaskID = 3;
+            objPortDetails.ServiceSubTaskID = (int)TreeNodeEnum.SelfHostedSignalR;
             objPortDetails.ServiceTaskName = "Port";
             objPortDetails.ServiceName = service.ServiceName;
             // This row uses sub task 3 and compares the port of the service's SignalRMessageURL
@@ -296,7 +296,7 @@ namespace MobileAdminComponentTest
         {
             WindowsServicesClass objSignalRHostUrl = new WindowsServicesClass();
             objSignalRHostUrl.ServiceID = serviceID;
-            objSignalRHostUrl.ServiceSubTaskID = 3;
+            objSignalRHostUrl.ServiceSubTaskID = (int)TreeNodeEnum.SelfHostedSignalR;
             objSignalRHostUrl.ServiceTaskName = "SHUrl";
             objSignalRHostUrl.ServiceName = service.ServiceName;
             objSignalRHostUrl.ServiceDetailsToDisplay = "Is the SelfHost Signalr URL for windows service and mobile app matching? ";
@@ -318,7 +318,7 @@ namespace MobileAdminComponentTest
             objDeviceID.ServiceID = serviceID;
             // Device ID rows belong to the Windows Service node (sub task 1), alongside the
             // database and service ID rows.
-            objDeviceID.ServiceSubTaskID = 1;
+            objDeviceID.ServiceSubTaskID = (int)TreeNodeEnum.WindowService;
             objDeviceID.ServiceTaskName = "DeviceId";
             objDeviceID.ServiceName = service.ServiceName;
             objDeviceID.ServiceDetailsValue = deviceId;
@@ -339,7 +339,7 @@ namespace MobileAdminComponentTest
         {
             WindowsServicesClass objServiceID = new WindowsServicesClass();
             objServiceID.ServiceID = serviceID;
-            objServiceID.ServiceSubTaskID = 1;
+            objServiceID.ServiceSubTaskID = (int)TreeNodeEnum.WindowService;
             objServiceID.ServiceTaskName = "ServiceId";
             objServiceID.ServiceName = service.ServiceName;
             objServiceID.ServiceDetailsToDisplay = "Is the Windows service  ServiceID  matching with database serviceID? ";
@@ -365,7 +365,7 @@ namespace MobileAdminComponentTest
             WindowsServicesClass objDatabaseFileExists = new WindowsServicesClass();
 
             objDatabaseFileExists.ServiceID = serviceID;
-            objDatabaseFileExists.ServiceSubTaskID = 1;
+            objDatabaseFileExists.ServiceSubTaskID = (int)TreeNodeEnum.WindowService;
             objDatabaseFileExists.ServiceTaskName = "DatabaseFileExists";
             objDatabaseFileExists.ServiceName = service.ServiceName;
             objDatabaseFileExists.ServiceDetailsToDisplay = "Does the Database File exist on Device?";
@@ -375,7 +375,7 @@ namespace MobileAdminComponentTest
             windowsServicesClassList.Add(objDatabaseFileExists);
 
             objDatabaseConnection.ServiceID = serviceID;
-            objDatabaseConnection.ServiceSubTaskID = 1;
+            objDatabaseConnection.ServiceSubTaskID = (int)TreeNodeEnum.WindowService;
             objDatabaseConnection.ServiceTaskName = "DatabasePath";
             objDatabaseConnection.ServiceName = service.ServiceName;
             objDatabaseConnection.ServiceDetailsToDisplay = "Is Windows service able to communicate with database?";
@@ -401,7 +401,7 @@ namespace MobileAdminComponentTest
         {
             WindowsServicesClass objSignalRPath = new WindowsServicesClass();
             objSignalRPath.ServiceID = serviceID;
-            objSignalRPath.ServiceSubTaskID = 2;
+            objSignalRPath.ServiceSubTaskID = (int)TreeNodeEnum.HubSignalR;
             objSignalRPath.ServiceTaskName = "SignalR";
             objSignalRPath.ServiceName = service.ServiceName;
             objSignalRPath.ServiceDetailsToDisplay = "Is SignalR connected/running? ";
@@ -420,7 +420,7 @@ namespace MobileAdminComponentTest
         private void CreateObjectForWSStatus(List<WindowsServicesClass> windowsServicesClassList, int serviceID, ServiceController service, WindowsServicesClass objWindowsServicesClassIsRunning)
         {
             objWindowsServicesClassIsRunning.ServiceID = serviceID;
-            objWindowsServicesClassIsRunning.ServiceSubTaskID = 1;
+            objWindowsServicesClassIsRunning.ServiceSubTaskID = (int)TreeNodeEnum.WindowService;
             objWindowsServicesClassIsRunning.ServiceTaskName = "WSStatus";
             objWindowsServicesClassIsRunning.ServiceName = service.ServiceName;
             objWindowsServicesClassIsRunning.ServiceDetailsToDisplay = "Is Windows Service running? ";
@@ -438,7 +438,7 @@ namespace MobileAdminComponentTest
         {
             WindowsServicesClass objWindowsServicesClassIsConfigExist = new WindowsServicesClass();
             objWindowsServicesClassIsConfigExist.ServiceID = serviceID;
-            objWindowsServicesClassIsConfigExist.ServiceSubTaskID = 1;
+            objWindowsServicesClassIsConfigExist.ServiceSubTaskID = (int)TreeNodeEnum.WindowService;
             objWindowsServicesClassIsConfigExist.ServiceTaskName = "WSStatus";
             objWindowsServicesClassIsConfigExist.ServiceName = service.ServiceName;
             objWindowsServicesClassIsConfigExist.ServiceDetailsToDisplay = "Is windows service Config file Exist on device?";
@@ -467,7 +467,7 @@ namespace MobileAdminComponentTest
                 /* To display self host signalr windows service value & self host signalr mobileApp value durind 
                  * self host is selected 
                  */
-                if (subTaskID == 3)
+                if (subTaskID == (int)TreeNodeEnum.SelfHostedSignalR)
                 {
                     // Column 4 carries the mobile app's value, which only the self host rows fill
                     // in through OtherValue.
@@ -611,7 +611,7 @@ namespace MobileAdminComponentTest
                 treeNodeService.Name = "1";
                 treeNodeService.Text = "Windows Service";
                 treeViewServices.SelectedNode.Nodes.Add(treeNodeService);
-                List<WindowsServicesClass> listOfStatusForService = GetListOfSelectedSubNode(objService.ServiceID.ToString(), 1);
+                List<WindowsServicesClass> listOfStatusForService = GetListOfSelectedSubNode(objService.ServiceID.ToString(), (int)TreeNodeEnum.WindowService);
              
                 if (listOfStatusForService.Count > 0)
                 {
@@ -636,7 +636,7 @@ namespace MobileAdminComponentTest
                 treeNodeSignalr.Name = "2";
                 treeNodeSignalr.Text = "Hub Signalr";
                 treeViewServices.SelectedNode.Nodes.Add(treeNodeSignalr);
-                List<WindowsServicesClass> listOfStatusForSignalr = GetListOfSelectedSubNode(objService.ServiceID.ToString(), 2);
+                List<WindowsServicesClass> listOfStatusForSignalr = GetListOfSelectedSubNode(objService.ServiceID.ToString(), (int)TreeNodeEnum.HubSignalR);
                 if (listOfStatusForSignalr.Count > 0)
                 {
                     if (listOfStatusForSignalr.Where(a => a.ServiceDetailsStatus == "No").Count() > 0
@@ -661,7 +661,7 @@ namespace MobileAdminComponentTest
                 treeViewServices.SelectedNode.Nodes.Add(treeNodeSelfHost);
                
 
-                List<WindowsServicesClass> listOfStatusForSelfHostSignalr = GetListOfSelectedSubNode(objService.ServiceID.ToString(), 3);
+                List<WindowsServicesClass> listOfStatusForSelfHostSignalr = GetListOfSelectedSubNode(objService.ServiceID.ToString(), (int)TreeNodeEnum.SelfHostedSignalR);
                 if (listOfStatusForSelfHostSignalr.Count > 0)
                 {
                     if (listOfStatusForSelfHostSignalr.Where(a => a.ServiceDetailsStatus == "No").Count() > 0
@@ -704,30 +704,30 @@ namespace MobileAdminComponentTest
                         if (winServicesList.Where(a => a.ServiceDetailsStatus == "No").Count() > 0
                         || winServicesList.Where(a => a.ServiceDetailsStatus == string.Empty).Count() > 0)
                         {
-                            if (serviceSubTaskID == 1)
+                            if (serviceSubTaskID == (int)TreeNodeEnum.WindowService)
                             {
                                 e.Node.SelectedImageIndex = 2;
                             }
-                            else if (serviceSubTaskID == 2)
+                            else if (serviceSubTaskID == (int)TreeNodeEnum.HubSignalR)
                             {
                                 e.Node.SelectedImageIndex = 4;
                             }
-                            else if (serviceSubTaskID == 3)
+                            else if (serviceSubTaskID == (int)TreeNodeEnum.SelfHostedSignalR)
                             {
                                 e.Node.SelectedImageIndex = 6;
                             }
                         }
                         else
                         {
-                            if (serviceSubTaskID == 1)
+                            if (serviceSubTaskID == (int)TreeNodeEnum.WindowService)
                             {
                                 e.Node.SelectedImageIndex = 3;
                             }
-                            else if (serviceSubTaskID == 2)
+                            else if (serviceSubTaskID == (int)TreeNodeEnum.HubSignalR)
                             {
                                 e.Node.SelectedImageIndex = 5;
                             }
-                            else if (serviceSubTaskID == 3)
+                            else if (serviceSubTaskID == (int)TreeNodeEnum.SelfHostedSignalR)
                             {
                                 e.Node.SelectedImageIndex = 7;
                             }
@@ -735,15 +735,15 @@ namespace MobileAdminComponentTest
                     }
                     else
                     {
-                        if (serviceSubTaskID == 1)
+                        if (serviceSubTaskID == (int)TreeNodeEnum.WindowService)
                         {
                             e.Node.SelectedImageIndex = 2;
                         }
-                        else if (serviceSubTaskID == 2)
+                        else if (serviceSubTaskID == (int)TreeNodeEnum.HubSignalR)
                         {
                             e.Node.SelectedImageIndex = 4;
                         }
-                        else if (serviceSubTaskID == 3)
+                        else if (serviceSubTaskID == (int)TreeNodeEnum.SelfHostedSignalR)
                         {
                             e.Node.SelectedImageIndex = 6;
                         }
@@ -913,7 +913,7 @@ namespace MobileAdminComponentTest
             catch (Exception ex)
             {
                 logService.Fatal("frmMobileAdminComponentTest", "GetConfigPath", ex.ToString());
-                ServiceSpecificErrorLog(serviceName, 1, ex.Message, serviceID, "GetConfigPath");
+                ServiceSpecificErrorLog(serviceName, (int)TreeNodeEnum.WindowService, ex.Message, serviceID, "GetConfigPath");
                 return string.Empty;
             }
         }
@@ -936,7 +936,7 @@ namespace MobileAdminComponentTest
             catch (Exception ex)
             {
                 logService.Fatal("frmMobileAdminComponentTest", "IsDatabaseFileExists", ex.ToString());
-                ServiceSpecificErrorLog(serviceName, 1, ex.Message, serviceID, "GetConfigPath");
+                ServiceSpecificErrorLog(serviceName, (int)TreeNodeEnum.WindowService, ex.Message, serviceID, "GetConfigPath");
                 return string.Empty;
             }
         }
@@ -974,7 +974,7 @@ namespace MobileAdminComponentTest
             catch (Exception ex)
             {
                 logService.Fatal("frmMobileAdminComponentTest", "CheckDatabaseConnection", ex.ToString());
-                ServiceSpecificErrorLog(wServiceName, 1, ex.Message, wServiceID, "CheckDatabaseConnection");
+                ServiceSpecificErrorLog(wServiceName, (int)TreeNodeEnum.WindowService, ex.Message, wServiceID, "CheckDatabaseConnection");
                 return string.Empty;
             }
         }
@@ -1016,7 +1016,7 @@ namespace MobileAdminComponentTest
             catch (Exception ex)
             {
                 logService.Fatal("frmMobileAdminComponentTest", "CheckServiceIDInDatabase", ex.ToString());
-                ServiceSpecificErrorLog(wServiceName, 1, ex.Message, windowsServiceID, "CheckServiceIDInDatabase");
+                ServiceSpecificErrorLog(wServiceName, (int)TreeNodeEnum.WindowService, ex.Message, windowsServiceID, "CheckServiceIDInDatabase");
                 // Unlike the sibling checks, a query error is reported as "No" rather than an
                 // empty string. Both values mark the node as failed.
                 return "No";
@@ -1057,7 +1057,7 @@ namespace MobileAdminComponentTest
             catch (Exception ex)
             {
                 logService.Fatal("frmMobileAdminComponentTest", "CheckDeviceIDInDatabase", ex.ToString());
-                ServiceSpecificErrorLog(serviceName, 1, ex.Message, serviceID, "CheckDeviceIDInDatabase");
+                ServiceSpecificErrorLog(serviceName, (int)TreeNodeEnum.WindowService, ex.Message, serviceID, "CheckDeviceIDInDatabase");
                 return string.Empty;
             }
         }
@@ -1089,7 +1089,7 @@ namespace MobileAdminComponentTest
             catch (Exception ex)
             {
                 logService.Fatal("frmMobileAdminComponentTest", "CheckDeviceIDInDatabase", ex.ToString());
-                ServiceSpecificErrorLog(serviceName, 1, ex.Message, serviceID, "CheckDeviceIDInDatabase");
+                ServiceSpecificErrorLog(serviceName, (int)TreeNodeEnum.WindowService, ex.Message, serviceID, "CheckDeviceIDInDatabase");
                 return string.Empty;
             }
         }
@@ -1127,7 +1127,7 @@ namespace MobileAdminComponentTest
             catch (Exception ex)
             {
                 logService.Fatal("frmMobileAdminComponentTest", "WindowsServiceStatus", ex.ToString());
-                ServiceSpecificErrorLog(serviceName, 1, ex.ToString(), serviceID, "WindowsServiceStatus");
+                ServiceSpecificErrorLog(serviceName, (int)TreeNodeEnum.WindowService, ex.ToString(), serviceID, "WindowsServiceStatus");
                 // An empty return means the status could not be read, for example when the service
                 // was removed after enumeration. The tree treats this as a failure.
                 return string.Empty;
@@ -1169,7 +1169,7 @@ namespace MobileAdminComponentTest
                 logService.Fatal("frmMobileAdminComponentTest", "ExtractPort", ex.ToString());
                 // A failed extraction is filed under sub task 3, so it shows under the Self-Hosted
                 // Signalr node.
-                ServiceSpecificErrorLog(serviceName, 3, ex.Message, serviceID, "GetConfigPath");
+                ServiceSpecificErrorLog(serviceName, (int)TreeNodeEnum.SelfHostedSignalR, ex.Message, serviceID, "GetConfigPath");
                 return string.Empty;
             }
         }
@@ -1230,7 +1230,7 @@ namespace MobileAdminComponentTest
             catch (Exception ex)
             {
                 logService.Fatal("frmMobileAdminComponentTest", "GetSelfHostSignalrURL", ex.ToString());
-                ServiceSpecificErrorLog(serviceName, 3, ex.Message.ToString(), serviceID, "GetSelfHostSignalrURL");
+                ServiceSpecificErrorLog(serviceName, (int)TreeNodeEnum.SelfHostedSignalR, ex.Message.ToString(), serviceID, "GetSelfHostSignalrURL");
                 return string.Empty;
             }
         }
@@ -1352,12 +1352,12 @@ namespace MobileAdminComponentTest
             catch (HubException HubEx)
             {
                 logService.Fatal("EMSWindowsService", "CreateConnectionForMessage : Hub Exception", HubEx.ToString());
-                ServiceSpecificErrorLog(serviceName, 2, HubEx.Message, serviceID, "CreateConnectionForHUB");
+                ServiceSpecificErrorLog(serviceName, (int)TreeNodeEnum.HubSignalR, HubEx.Message, serviceID, "CreateConnectionForHUB");
             }
             catch (Exception ex)
             {
                 logService.Fatal("EMSWindowsService", "CreateConnectionForMessage", ex.ToString());
-                ServiceSpecificErrorLog(serviceName, 2, ex.Message, serviceID, "CreateConnectionForHUB");
+                ServiceSpecificErrorLog(serviceName, (int)TreeNodeEnum.HubSignalR, ex.Message, serviceID, "CreateConnectionForHUB");
                 // On a general failure, the half-started connection is stopped and disposed. For a
                 // HubException it is left as is.
                 this.connectionHub.Stop();
