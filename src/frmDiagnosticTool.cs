@@ -154,7 +154,7 @@ namespace MobileAdminComponentTest
                 // BindTreeView clears them and rebuilds the tree.
                 treeViewServices.ForeColor = Color.FromArgb(238, 238, 238);
                 treeViewServices.ItemHeight = 25;
-                treenode.Text = service.DisplayName.ToString();
+                treenode.Text = service.DisplayName;
                 treeViewServices.Nodes.Add(treenode);
             }
             
@@ -894,10 +894,9 @@ namespace MobileAdminComponentTest
             {
 
                 // Get the Service Status			
-                ManagementObject wmiService = null;
                 // The service name is placed inside single quotes in the WMI object path, so the
                 // name must not itself contain a quote.
-                wmiService = new ManagementObject("Win32_Service.Name='" + serviceName + "'");
+                ManagementObject wmiService = new ManagementObject("Win32_Service.Name='" + serviceName + "'");
                 wmiService.Get();
                 string servicepath = wmiService.GetPropertyValue("PathName").ToString();
                 // Win32_Service PathName is taken here as quoted, for example
@@ -1230,7 +1229,7 @@ namespace MobileAdminComponentTest
             catch (Exception ex)
             {
                 logService.Fatal("frmMobileAdminComponentTest", "GetSelfHostSignalrURL", ex.ToString());
-                ServiceSpecificErrorLog(serviceName, (int)TreeNodeEnum.SelfHostedSignalR, ex.Message.ToString(), serviceID, "GetSelfHostSignalrURL");
+                ServiceSpecificErrorLog(serviceName, (int)TreeNodeEnum.SelfHostedSignalR, ex.Message, serviceID, "GetSelfHostSignalrURL");
                 return string.Empty;
             }
         }
@@ -1338,8 +1337,7 @@ namespace MobileAdminComponentTest
 
                 // A new handler is attached for every connection. Each connection is a fresh
                 // object, so handlers do not accumulate on a single connection.
-                this.connectionHub.StateChanged +=
-                       new Action<StateChange>(state => StateCheck(state));
+                this.connectionHub.StateChanged += StateCheck;
 
                 // Wait caps the connect attempt at 5 seconds, so the scan cannot hang on an
                 // unreachable hub. The status is whatever StateCheck has written to
